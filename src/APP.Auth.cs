@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using DalveDex.APP.Properties;
 using DalveDex.APP.classes;
 using DalveDex.APP.classes.interfaces;
 using System;
@@ -10,9 +9,6 @@ namespace DalveDex.APP
 {
     public static partial class Auth
     {
-        public static dynamic resposta;
-        public static Acesso acesso;
-
         public static async Task Check()
         {
             DalveDex.APP.classes.Visual.setProgressoLoader(25);
@@ -42,7 +38,7 @@ namespace DalveDex.APP
                 DalveDex.APP.classes.Visual.exibirLogin();
             }
             // Runs on every path, after the view is chosen.
-            CheckUpdate(false);
+            VerificarAtualizacao(false);
         }
     }
 }

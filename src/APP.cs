@@ -133,7 +133,7 @@ namespace DalveDex.APP
             {
                 nome = "A Voz do Brasil " + data.ToString("dd-MM-yy") + ".mp3";
             }
-            string _url = $"https://assinaturas.example/adm/zHD/downloads/" + arquivo.arquivo.ToString();
+            string _url = Auth._urlServidorCF + "adm/zHD/downloads/" + arquivo.arquivo.ToString();
             string _file = _path + "\\" + nome;
 
             Visual.UpdateProgressStatus(0, "Baixando aquivo");
@@ -258,7 +258,7 @@ namespace DalveDex.APP
 
         public static async Task ExecutarConsultasLoop()
         {
-            await DalveDex.APP.classes.Auth.ConsultarArquivos();
+            await Auth.ConsultarAsync();
             // The next interval comes from _ProximaConsulta, which ProcessarRespostaConsulta sets
             // from the service's aguardar value or from the 60-minute default.
             AgendarConsulta(_ProximaConsulta);

@@ -5,14 +5,12 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Reflection;
 using System.Threading.Tasks;
-using static DalveDex.APP.ENUM;
 using static DalveDex.APP.plugins.Mensagem;
 
 namespace DalveDex.APP
 {
     public static partial class Auth
     {
-        public static dynamic resposta = null;
         /// <summary>
         /// Reports login progress from 0 to 100 as it goes.
         /// </summary>

@@ -107,7 +107,7 @@ namespace DalveDex.APP
             // The alert is shown only when FixAlerta accepts the response.
             if (classes.Fix.FixAlerta(resposta))
             {
-                plugins.Mensagem.Alerta(resposta.mensagem.icone.ToString(), resposta.mensagem.titulo.ToString(), resposta.mensagem.msg.ToString());
+                plugins.Mensagem.Alerta(resposta.mensagem.icone.ToString(), resposta.mensagem.titulo.ToString(), resposta.mensagem.mensagem.ToString());
             }
             classes.Visual.UpdateViewPlano(resposta);
             if (classes.Fix.FixAtualizacao(resposta)){

@@ -47,6 +47,7 @@ namespace DalveDex
             this.viewPlanoRadios = new System.Windows.Forms.Label();
             this.viewPlanoNome = new System.Windows.Forms.Label();
             this.btn_Registro = new System.Windows.Forms.Button();
+            this.img_Painel = new System.Windows.Forms.PictureBox();
             this.gStatus.SuspendLayout();
             this.gAtendimento.SuspendLayout();
             this.gMensagem.SuspendLayout();
@@ -55,6 +56,7 @@ namespace DalveDex
             this.groupBox4.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.btnAtualizarPlano)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.imgPlanos)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.img_Painel)).BeginInit();
             this.SuspendLayout();
             // 
             // iconeNotificacao
@@ -322,6 +324,7 @@ namespace DalveDex
             this.imgPlanos.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.imgPlanos.TabIndex = 15;
             this.imgPlanos.TabStop = false;
+            this.imgPlanos.Click += new System.EventHandler(this.imgPlanos_Click);
             // 
             // labelPlanoVencimento
             // 
@@ -390,12 +393,25 @@ namespace DalveDex
             this.btn_Registro.UseVisualStyleBackColor = true;
             this.btn_Registro.Click += new System.EventHandler(this.btn_Registro_Click_1);
             // 
+            // img_Painel
+            // 
+            this.img_Painel.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.img_Painel.Image = global::DalveDex.Properties.Resources.painel;
+            this.img_Painel.Location = new System.Drawing.Point(602, 10);
+            this.img_Painel.Name = "img_Painel";
+            this.img_Painel.Size = new System.Drawing.Size(20, 20);
+            this.img_Painel.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.img_Painel.TabIndex = 8;
+            this.img_Painel.TabStop = false;
+            this.img_Painel.Click += new System.EventHandler(this.img_Painel_Click);
+            // 
             // FormPrincipal
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.ClientSize = new System.Drawing.Size(634, 471);
+            this.Controls.Add(this.img_Painel);
             this.Controls.Add(this.btn_Registro);
             this.Controls.Add(this.pictureBox2);
             this.Controls.Add(this.progressoConta);
@@ -426,6 +442,7 @@ namespace DalveDex
             this.groupBox4.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.btnAtualizarPlano)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.imgPlanos)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.img_Painel)).EndInit();
             this.ResumeLayout(false);
         }
 
@@ -459,5 +476,6 @@ namespace DalveDex
         private System.Windows.Forms.Label viewPlanoVencimento;
         private System.Windows.Forms.PictureBox imgPlanos;
         private System.Windows.Forms.PictureBox btnAtualizarPlano;
+        private System.Windows.Forms.PictureBox img_Painel;
     }
 }

@@ -86,7 +86,7 @@ namespace DalveDex
 
         private void Update(object sender, EventArgs e)
         {
-            Auth.CheckUpdate(true);
+            Auth.VerificarAtualizacao(true);
         }
 
         private void AbrirPasta(object sender, System.EventArgs e)
@@ -138,7 +138,7 @@ namespace DalveDex
         private async void radioData0_CheckedClick(object sender, EventArgs e)
         {
             Auth.SetEstilo(0);
-            await Auth.ConsultarArquivos();
+            await Auth.ConsultarAsync();
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace DalveDex
         private async void radioData1_CheckedClick(object sender, EventArgs e)
         {
             Auth.SetEstilo(1);
-            await Auth.ConsultarArquivos();
+            await Auth.ConsultarAsync();
         }
 
         private void btnSitePlanos_Click(object sender, EventArgs e)
@@ -157,7 +157,7 @@ namespace DalveDex
 
         private async void btnConsultar_Click(object sender, EventArgs e)
         {
-            await Auth.ConsultarArquivos();
+            await Auth.ConsultarAsync();
         }
 
         private void TelaConta_Resize(object sender, EventArgs e)

@@ -120,6 +120,7 @@ namespace DalveDex.APP.plugins
                         Type = _t
                     });
                 });
+                TrabalhoExecutado.Start();
 
             }
             catch
