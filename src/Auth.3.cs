@@ -22,8 +22,8 @@ namespace DalveDex.APP
         static string _urlConsultaCF, _urlConsultaNCF;
         static string _urlSetupCF, _urlSetupNCF;
 
-        static bool _consultando = false;
-        static int _consultando_try = 1;
+        internal static bool _consultando = false;
+        internal static int _consultando_try = 1;
 
         public static Task LoaderUrls()
         {

@@ -1,20 +1,20 @@
-using System.Collections.Generic;
 using System.IO;
+using System.Net.Http;
+using System.Collections.Generic;
+using System.Windows.Forms;
 using DalveDex;
 using DalveDex.APP;
 using DalveDex.APP.classes;
-using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Tests
 {
     public class ContaTests : Ui
     {
-        // What a login stores, as Auth.Login hands it to GravarLogin.
-        static void GravarLogin(string usuario)
+        // The account signs in somewhere else: the service ends the session the program holds.
+        void EntrarEmOutroLugar()
         {
-            var post = new Dictionary<string, string> { { "versao", "1.0.0.0" }, { "usuario", usuario }, { "senha", "segredo" }, { "dispositivo", "D" }, { "desktop", "W" } };
-            Auth.GravarLogin(post, JObject.Parse("{usuario: '" + usuario + "', estilo: 1, chave: 'c1', sessao: 's1'}"));
+            new HttpClient().PostAsync(servidor.endereco + "api/login", new FormUrlEncodedContent(new Dictionary<string, string> { { "usuario", usuario }, { "senha", "segredo" } })).Result.EnsureSuccessStatusCode();
         }
 
         [Fact]
@@ -28,50 +28,105 @@ namespace Tests
         }
 
         [Fact]
-        public void StartWithSavedAccessShowsMainWindow()
+        public void StartWithSavedAccessShowsMainWindowAndQueries()
         {
-            GravarLogin("ana");
-            Data.UpdatePath(pasta);
+            EntrarEConsultar();
+            Executar(() => { Sync.FormPrincipal.Hide(); FormPrincipal._viewPlanoNome.Text = ""; });
+            APP._tempoAgendamento = 0;
 
             Executar(() => { Sync.FormLoader = new FormLoader(); Sync.FormLoader.Show(); });
 
-            Esperar(() => Sync.FormPrincipal.Visible && !Sync.FormLoader.Visible);
-            Assert.True(APP.StatusAcesso);
+            Esperar(() => Sync.FormPrincipal.Visible && !Sync.FormLoader.Visible && APP._tempoAgendamento > 0);
+            Assert.Same(Sync.FormPrincipal, Sync.AppControl.MainForm);
             Assert.Equal(pasta, Executar(() => FormPrincipal._viewPath.Text));
-            Assert.True(Executar(() => FormPrincipal._radioData1.Checked));
+            Assert.Equal("Nenhum plano ativo", Executar(() => FormPrincipal._viewPlanoNome.Text));
         }
 
         [Fact]
-        public void LoginIsStoredAndLogoutKeepsTheFolder()
+        public void LoginAcceptedStoresTheAccess()
         {
-            GravarLogin("ana");
-            Assert.Equal("ana", Auth.acesso.usuario);
-            Assert.Equal(1, Auth.acesso.status);
-            Assert.Equal(1, Auth.acesso.data);
-            Data.UpdatePath(pasta);
+            Entrar();
 
-            APP.StatusAcesso = true;
-            Executar(() => Auth.Logout());
+            Esperar(() => Sync.FormPrincipal.Visible && !Sync.FormEntrar.Visible);
+            var acesso = Data.getUsuario();
+            Assert.Equal(usuario, acesso.usuario);
+            Assert.Equal(1, acesso.status);
+            Assert.Equal(0, acesso.data);
+            Assert.Equal(pasta, acesso.path);
+            Assert.False(string.IsNullOrEmpty(acesso.sessao));
+        }
 
-            Assert.False(APP.StatusAcesso);
+        [Fact]
+        public void LoginRefusedShowsTheServiceAlert()
+        {
+            Entrar("errada");
+
+            Assert.Equal("Acesso negado", Responder(DialogResult.OK));
             Assert.True(Executar(() => Sync.FormEntrar.Visible));
+            Assert.False(APP.StatusAcesso);
             Assert.Equal(0, Data.getUsuario().status);
+        }
 
-            GravarLogin("ana");
-            Assert.Equal(pasta, Auth.acesso.path);
-            Assert.Equal(1, Data.getUsuario().status);
+        [Fact]
+        public void SairEndsTheSessionAndKeepsTheFolder()
+        {
+            EntrarEConsultar();
+
+            Clicar(Controle<Button>(Sync.FormPrincipal, "btnDesconectar"));
+            Assert.Equal("Interromper Atualização", Responder(DialogResult.Yes));
+
+            Esperar(() => Sync.FormEntrar.Visible && !Sync.FormPrincipal.Visible);
+            Assert.False(APP.StatusAcesso);
+            Assert.Equal(0, Data.getUsuario().status);
+            Assert.Equal(pasta, Data.getUltimoPath());
+        }
+
+        [Fact]
+        public void ServiceLogoutAnswerShowsLogin()
+        {
+            EntrarEConsultar();
+            EntrarEmOutroLugar();
+
+            Iniciar(() => Auth.ConsultarAsync());
+
+            Assert.Equal("Confirme sua autorização.", Responder(DialogResult.OK));
+            Esperar(() => Sync.FormEntrar.Visible && !Sync.FormPrincipal.Visible);
+            Assert.False(APP.StatusAcesso);
+            Assert.Equal(0, Data.getUsuario().status);
+            Assert.Equal(pasta, Data.getUltimoPath());
+        }
+
+        [Fact]
+        public void CheckAuthAcceptsTheSessionOrLogsOut()
+        {
+            EntrarEConsultar();
+            Executar(() => Sync.FormPrincipal.Hide());
+            APP._tempoAgendamento = 0;
+
+            Aguardar(() => Auth.CheckAuth());
+            Esperar(() => APP._tempoAgendamento > 0);
+            Assert.True(APP.StatusAcesso);
+            Assert.True(Executar(() => Sync.FormPrincipal.Visible));
+
+            EntrarEmOutroLugar();
+            Aguardar(() => Auth.CheckAuth());
+            Assert.False(APP.StatusAcesso);
+            Assert.True(Executar(() => Sync.FormEntrar.Visible && !Sync.FormPrincipal.Visible));
+            Assert.Equal(0, Data.getUsuario().status);
         }
 
         [Fact]
         public void FolderChangeCreatesTheDownloadFolder()
         {
-            GravarLogin("ana");
+            EntrarEConsultar();
+            string outra = Path.Combine(pasta, "outra");
+            Directory.CreateDirectory(outra);
 
-            Executar(() => { Data.UpdatePath(pasta); Visual.UpdateViewSetup(); APP.VerificarPasta(); });
+            Executar(() => { Data.UpdatePath(outra); Visual.UpdateViewSetup(); APP.VerificarPasta(); });
 
-            Assert.True(Directory.Exists(Path.Combine(pasta, "A Voz do Brasil")));
-            Assert.Equal(pasta, Executar(() => FormPrincipal._viewPath.Text));
-            Assert.Equal(pasta, Data.getUsuario().path);
+            Assert.True(Directory.Exists(Path.Combine(outra, "A Voz do Brasil")));
+            Assert.Equal(outra, Executar(() => FormPrincipal._viewPath.Text));
+            Assert.Equal(outra, Data.getUsuario().path);
         }
 
         [Fact]
@@ -81,7 +136,7 @@ namespace Tests
 
             Executar(() => Visual.abrirRegistros());
 
-            var linhas = Executar(() => ((System.Data.DataTable)((System.Windows.Forms.DataGridView)Sync.FormRegistro.Controls[0]).DataSource).Rows);
+            var linhas = Executar(() => ((System.Data.DataTable)Controle<DataGridView>(Sync.FormRegistro, "viewRegistros").DataSource).Rows);
             Assert.Equal("Download realizado: teste", linhas[0]["registro"]);
             Executar(() => Sync.FormRegistro.Close());
             Assert.False(Executar(() => Sync.FormRegistro.Visible));

@@ -1,8 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Assinaturas;
 using DalveDex;
 using DalveDex.APP;
 using DalveDex.APP.classes;
@@ -14,14 +18,27 @@ namespace Tests
 {
     /// <summary>
     /// Runs the program's forms on one UI thread with a message loop, made as Sync.Main makes them,
-    /// and hands the tests' calls to it. Each test gets a database of its own.
+    /// and hands the tests' calls to it; starts the service replacement at the address of
+    /// tests/App.config. Each test gets a database, a folder and an account of its own.
     /// </summary>
     public abstract class Ui
     {
         static Control ancora;
+        protected static readonly Servidor servidor;
+        protected static readonly string arquivoDoDia;
 
         static Ui()
         {
+            string raiz = Path.Combine(Path.GetTempPath(), "sync-servico-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(raiz, "arquivos"));
+            Directory.CreateDirectory(Path.Combine(raiz, "setup"));
+            arquivoDoDia = Path.Combine(raiz, "arquivos", "A Voz do Brasil " + DateTime.Now.ToString("yyyy-MM-dd") + ".mp3");
+            var conteudo = new byte[300000];
+            new Random(1).NextBytes(conteudo);
+            File.WriteAllBytes(arquivoDoDia, conteudo);
+            servidor = new Servidor("http://127.0.0.1:18771/", Path.Combine(raiz, "arquivos"), Path.Combine(raiz, "setup"));
+            servidor.Iniciar();
+
             // Locals only: a static field read on the UI thread would wait for this constructor.
             var pronto = new ManualResetEventSlim();
             Control controle = null;
@@ -50,6 +67,7 @@ namespace Tests
         }
 
         protected readonly string pasta = Path.Combine(Path.GetTempPath(), "sync-testes-" + Guid.NewGuid().ToString("N"));
+        protected readonly string usuario = "ana" + Guid.NewGuid().ToString("N").Substring(0, 8);
 
         protected Ui()
         {
@@ -58,11 +76,19 @@ namespace Tests
             Data.acesso = null;
             Auth.acesso = null;
             APP.StatusAcesso = false;
+            APP._tempoAgendamento = 0;
+            servidor.aguardar = 60;
+            servidor.AdicionarConta(usuario, "segredo");
         }
+
+        protected string Baixados => Path.Combine(pasta, "A Voz do Brasil");
 
         protected static void Executar(Action acao) => ancora.Invoke(acao);
 
         protected static T Executar<T>(Func<T> funcao) => (T)ancora.Invoke(funcao);
+
+        /// <summary>For what may open a modal box on the UI thread: does not wait for it.</summary>
+        protected static void Iniciar(Action acao) => ancora.BeginInvoke(acao);
 
         protected static void Aguardar(Func<Task> funcao) => Executar(funcao).GetAwaiter().GetResult();
 
@@ -74,6 +100,49 @@ namespace Tests
                 Assert.True(DateTime.Now < limite, "timed out waiting for the program");
                 Thread.Sleep(100);
             }
+        }
+
+        protected static T Controle<T>(Form form, string nome) where T : Control => (T)form.Controls.Find(nome, true).Single();
+
+        /// <summary>A user's click: raises the control's Click event.</summary>
+        protected static void Clicar(Control controle) =>
+            Iniciar(() => controle.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(EventArgs) }, null).Invoke(controle, new object[] { EventArgs.Empty }));
+
+        /// <summary>Waits for a message box, from any thread, answers it and returns its title.</summary>
+        protected static string Responder(DialogResult resposta)
+        {
+            Form caixa = null;
+            Esperar(() => (caixa = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible)) != null);
+            string titulo = caixa.Text;
+            caixa.BeginInvoke(new Action(() => caixa.DialogResult = resposta));
+            Esperar(() => !caixa.Visible);
+            return titulo;
+        }
+
+        /// <summary>
+        /// Starts as the program does and logs in through the login window. An earlier login's
+        /// folder is left in the store first, as getUltimoPath finds it, so the main window needs
+        /// no folder dialog.
+        /// </summary>
+        protected void Entrar(string senha = "segredo")
+        {
+            Data.AddUsuario(new Dictionary<string, string> { { "usuario", usuario }, { "sessao", "" }, { "chave", "" }, { "versao", "" }, { "estilo", "0" }, { "path", pasta } });
+            Data.Logout();
+            Executar(() => { Sync.FormLoader = new FormLoader(); Sync.FormLoader.Show(); });
+            Esperar(() => !Sync.FormLoader.Visible && Sync.FormEntrar.Visible);
+            Executar(() =>
+            {
+                Controle<TextBox>(Sync.FormEntrar, "viewUsuario").Text = usuario;
+                Controle<TextBox>(Sync.FormEntrar, "viewSenha").Text = senha;
+            });
+            Clicar(Controle<Button>(Sync.FormEntrar, "btnEntrar"));
+        }
+
+        /// <summary>Logs in and waits for the first query, which schedules the next one.</summary>
+        protected void EntrarEConsultar()
+        {
+            Entrar();
+            Esperar(() => APP._tempoAgendamento > 0);
         }
     }
 }
