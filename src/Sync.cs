@@ -18,6 +18,7 @@ namespace DalveDex
             Application.SetCompatibleTextRenderingDefault(false);
             FormPrincipal = new FormPrincipal();
             FormLoader = new FormLoader();
+            FormEntrar = new FormEntrar();
             AppControl = new ApplicationContext(FormLoader);
             Application.Run(AppControl);
         }

@@ -6,10 +6,12 @@ using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using System.Net.Http;
 using Assinaturas;
 using DalveDex;
 using DalveDex.APP;
 using DalveDex.APP.classes;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -17,9 +19,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Runs the program's forms on one UI thread with a message loop, made as Sync.Main makes them,
-    /// and hands the tests' calls to it; starts the service replacement at the address of
-    /// tests/App.config. Each test gets a database, a folder and an account of its own.
+    /// Starts the service replacement at the address of tests/App.config, starts the program with
+    /// Sync.Main on a UI thread and hands the tests' calls to that thread. Each test gets a database, a folder and an account of its own.
     /// </summary>
     public abstract class Ui
     {
@@ -37,26 +38,26 @@ namespace Tests
             new Random(1).NextBytes(conteudo);
             File.WriteAllBytes(arquivoDoDia, conteudo);
             servidor = new Servidor("http://127.0.0.1:18771/", Path.Combine(raiz, "arquivos"), Path.Combine(raiz, "setup"));
+            servidor.AdicionarConta("inicio", "inicio");
             servidor.Iniciar();
 
-            // Locals only: a static field read on the UI thread would wait for this constructor.
-            var pronto = new ManualResetEventSlim();
-            Control controle = null;
-            var thread = new Thread(() =>
-            {
-                controle = new Control();
-                controle.CreateControl();
-                Sync.FormPrincipal = new FormPrincipal();
-                Sync.FormLoader = new FormLoader();
-                Sync.AppControl = new ApplicationContext();
-                pronto.Set();
-                Application.Run();
-            });
+            // The program's own start, on a UI thread of its own, with an access saved in a
+            // database of the tests: the loader, the start-up check and the main window's query.
+            var sessao = JObject.Parse(new HttpClient().PostAsync(servidor.endereco + "api/login", new FormUrlEncodedContent(new Dictionary<string, string> { { "usuario", "inicio" }, { "senha", "inicio" } })).Result.Content.ReadAsStringAsync().Result);
+            Data.banco = Path.Combine(raiz, "dados.db");
+            Data.AddUsuario(new Dictionary<string, string> { { "usuario", "inicio" }, { "sessao", sessao["sessao"].ToString() }, { "chave", sessao["chave"].ToString() }, { "versao", "1.0.0.0" }, { "estilo", "0" }, { "path", raiz } });
+            var thread = new Thread(() => typeof(Sync).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null));
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
-            pronto.Wait();
-            ancora = controle;
+            var limite = DateTime.Now.AddSeconds(30);
+            while (!(Sync.FormPrincipal != null && Sync.FormPrincipal.Visible && APP._tempoAgendamento > 0))
+            {
+                if (DateTime.Now > limite)
+                    throw new TimeoutException("the program did not start");
+                Thread.Sleep(100);
+            }
+            ancora = Sync.FormLoader;
             // The runner unloads this domain when it is done: the message loop ends first, as the
             // program's own exit would end it, so no window is torn down in the middle of a paint.
             AppDomain.CurrentDomain.DomainUnload += (s, e) =>
