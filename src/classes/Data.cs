@@ -82,7 +82,7 @@ namespace DalveDex.APP.classes
 
         public static void Logout()
         {
-            Executar("UPDATE acesso SET status = 0, sessao = NULL, chave = NULL WHERE status = 1");
+            Executar("UPDATE acesso SET status = 0 WHERE status = 1");
             getUsuario();
         }
 
