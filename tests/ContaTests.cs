@@ -1,6 +1,4 @@
 using System.IO;
-using System.Net.Http;
-using System.Collections.Generic;
 using System.Windows.Forms;
 using DalveDex;
 using DalveDex.APP;
@@ -12,10 +10,7 @@ namespace Tests
     public class ContaTests : Ui
     {
         // The account signs in somewhere else: the service ends the session the program holds.
-        void EntrarEmOutroLugar()
-        {
-            new HttpClient().PostAsync(servidor.endereco + "api/login", new FormUrlEncodedContent(new Dictionary<string, string> { { "usuario", usuario }, { "senha", "segredo" } })).Result.EnsureSuccessStatusCode();
-        }
+        void EntrarEmOutroLugar() => Assert.True((bool)EntrarNoServico(usuario, "segredo")["status"]);
 
         [Fact]
         public void StartWithoutSavedAccessShowsLogin()

@@ -43,7 +43,7 @@ namespace Tests
 
             // The program's own start, on a UI thread of its own, with an access saved in a
             // database of the tests: the loader, the start-up check and the main window's query.
-            var sessao = JObject.Parse(new HttpClient().PostAsync(servidor.endereco + "api/login", new FormUrlEncodedContent(new Dictionary<string, string> { { "usuario", "inicio" }, { "senha", "inicio" } })).Result.Content.ReadAsStringAsync().Result);
+            var sessao = EntrarNoServico("inicio", "inicio");
             Data.banco = Path.Combine(raiz, "dados.db");
             Data.AddUsuario(new Dictionary<string, string> { { "usuario", "inicio" }, { "sessao", sessao["sessao"].ToString() }, { "chave", sessao["chave"].ToString() }, { "versao", "1.0.0.0" }, { "estilo", "0" }, { "path", raiz } });
             var thread = new Thread(() => typeof(Sync).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null));
@@ -66,6 +66,10 @@ namespace Tests
                 thread.Join(10000);
             };
         }
+
+        /// <summary>A login sent to the service directly, as from another device.</summary>
+        protected static JObject EntrarNoServico(string usuario, string senha) =>
+            JObject.Parse(new HttpClient().PostAsync(servidor.endereco + "api/login", new FormUrlEncodedContent(new Dictionary<string, string> { { "usuario", usuario }, { "senha", senha } })).Result.Content.ReadAsStringAsync().Result);
 
         protected readonly string pasta = Path.Combine(Path.GetTempPath(), "sync-testes-" + Guid.NewGuid().ToString("N"));
         protected readonly string usuario = "ana" + Guid.NewGuid().ToString("N").Substring(0, 8);
