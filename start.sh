@@ -16,7 +16,7 @@ servidor=$!
 trap 'kill $servidor 2>/dev/null' EXIT
 
 # The built settings file (not tracked) points at the replacement.
-sed -i "s|https://assinaturas.example/|http://127.0.0.1:$PORTA/|" src/bin/Debug/net48/DalveDex.exe.config
+sed -i -E "s|(key=\"UrlServidorN?CF\" value=\")[^\"]*|\\1http://127.0.0.1:$PORTA/|" src/bin/Debug/net48/DalveDex.exe.config
 
 export MONO_IOMAP=all PATH="$PWD/stubs:$PATH"
 if [ -n "${DISPLAY:-}" ]; then

@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using DalveDex;
 using DalveDex.APP;
@@ -135,6 +137,44 @@ namespace Tests
             Assert.Equal("Download realizado: teste", linhas[0]["registro"]);
             Executar(() => Sync.FormRegistro.Close());
             Assert.False(Executar(() => Sync.FormRegistro.Visible));
+        }
+
+        [Fact]
+        public void TrayHidesAndShowsTheMainWindow()
+        {
+            EntrarEConsultar();
+            Esperar(() => Sync.FormPrincipal.Visible);
+
+            Executar(() => Sync.FormPrincipal.WindowState = FormWindowState.Minimized);
+            Esperar(() => !Sync.FormPrincipal.Visible && FormPrincipal._iconeNotificacao.Visible);
+            Iniciar(() => FormPrincipal._iconeNotificacao.ContextMenuStrip.Items[0].PerformClick());
+            Esperar(() => Sync.FormPrincipal.Visible && Sync.FormPrincipal.WindowState == FormWindowState.Normal);
+
+            Iniciar(Sync.FormPrincipal.Close);
+            Assert.Equal("Interromper Atualização", Responder(DialogResult.Yes));
+            Esperar(() => !Sync.FormPrincipal.Visible && FormPrincipal._iconeNotificacao.Visible);
+            Iniciar(() => typeof(NotifyIcon).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(FormPrincipal._iconeNotificacao, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0) }));
+            Esperar(() => Sync.FormPrincipal.Visible && Sync.FormPrincipal.WindowState == FormWindowState.Normal);
+        }
+
+        [Fact]
+        public void HostIsAskedToOpenTheFolderAndTheSites()
+        {
+            EntrarEConsultar();
+            string explorer = "explorer.exe " + Baixados;
+
+            Assert.Equal(explorer, Aberto(() => Clicar(Controle<Button>(Sync.FormPrincipal, "btnAbrirPasta"))));
+            Assert.Equal(explorer, Aberto(() => Iniciar(() => FormPrincipal._iconeNotificacao.ContextMenuStrip.Items[3].PerformClick())));
+            Assert.Equal("xdg-open " + APP._SiteSuporte, Aberto(() => Clicar(Controle<Button>(Sync.FormPrincipal, "btnAtendimento"))));
+            Assert.Equal("xdg-open " + APP._SitePlanos, Aberto(() => Clicar(FormPrincipal._btnSitePlanos)));
+            Assert.Equal("xdg-open " + APP._SitePainel, Aberto(() => Clicar(Controle<PictureBox>(Sync.FormPrincipal, "img_Painel"))));
+            foreach (var (link, site) in new[] { ("linkSenha", APP._SiteSenha), ("linkSite", APP._Site) })
+            {
+                var controle = Controle<LinkLabel>(Sync.FormEntrar, link);
+                Assert.Equal("xdg-open " + site, Aberto(() => Iniciar(() => typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(controle, new object[] { new LinkLabelLinkClickedEventArgs(controle.Links[0]) }))));
+            }
         }
     }
 }

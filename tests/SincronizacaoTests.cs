@@ -153,5 +153,19 @@ namespace Tests
             Assert.Equal(10, APP._ProximaConsulta);
             Assert.StartsWith("Falha ao atualizar conteúdo: Nova tentativa em 10 minutos", Registros()[0]);
         }
+
+        [Fact]
+        public void NotificationReachesTheToastLibrary()
+        {
+            var saida = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(TextWriter.Synchronized(saida));
+            try
+            {
+                Executar(() => DalveDex.APP.plugins.Mensagem.NotificarWindows("Aviso", "Primeira linha\nsegunda", "success"));
+                Esperar(() => saida.ToString().Contains("[Success] Aviso: Primeira linha segunda"));
+            }
+            finally { Console.SetOut(console); }
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -59,10 +60,11 @@ namespace Tests
             }
             ancora = Sync.FormLoader;
             // The runner unloads this domain when it is done: the message loop ends first, as the
-            // program's own exit would end it, so no window is torn down in the middle of a paint.
+            // program's own exit would end it, so no window is torn down in the middle of a paint;
+            // the tray icon goes first, as "Fechar" hides it, so no balloon outlives the display.
             AppDomain.CurrentDomain.DomainUnload += (s, e) =>
             {
-                ancora.BeginInvoke(new Action(Application.ExitThread));
+                ancora.BeginInvoke(new Action(() => { FormPrincipal._iconeNotificacao.Visible = false; Application.ExitThread(); }));
                 thread.Join(10000);
             };
         }
@@ -141,6 +143,28 @@ namespace Tests
                 Controle<TextBox>(Sync.FormEntrar, "viewSenha").Text = senha;
             });
             Clicar(Controle<Button>(Sync.FormEntrar, "btnEntrar"));
+        }
+
+        /// <summary>
+        /// Runs the action with an explorer.exe and an xdg-open of the test's own first on PATH,
+        /// and returns the line that one of them wrote for what it was asked to open.
+        /// </summary>
+        protected string Aberto(Action acao)
+        {
+            string bin = Path.Combine(pasta, "bin"), abertos = Path.Combine(pasta, "abertos"), path = Environment.GetEnvironmentVariable("PATH");
+            Directory.CreateDirectory(bin);
+            foreach (var nome in new[] { "explorer.exe", "xdg-open" })
+                File.WriteAllText(Path.Combine(bin, nome), "#!/bin/sh\necho \"" + nome + " $*\" >> '" + abertos + "'\n");
+            Process.Start("chmod", "+x '" + bin + "/explorer.exe' '" + bin + "/xdg-open'").WaitForExit();
+            int antes = File.Exists(abertos) ? File.ReadAllLines(abertos).Length : 0;
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            try
+            {
+                acao();
+                Esperar(() => File.Exists(abertos) && File.ReadAllLines(abertos).Length > antes);
+            }
+            finally { Environment.SetEnvironmentVariable("PATH", path); }
+            return File.ReadAllLines(abertos).Last();
         }
 
         /// <summary>Logs in and waits for the first query, which schedules the next one.</summary>

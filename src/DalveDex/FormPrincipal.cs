@@ -184,8 +184,12 @@ namespace DalveDex
         private void FecharBandeija(Object sender, System.EventArgs e)
         {
             // Show comes before restoring the state, and Activate brings the window to the front.
+            // Under Mono, Show raises Resize while the state still reads Minimized, which would
+            // send the window back to the tray: the handler waits until the state is restored.
+            Resize -= TelaConta_Resize;
             Sync.FormPrincipal.Show();
             Sync.FormPrincipal.WindowState = FormWindowState.Normal;
+            Resize += TelaConta_Resize;
             Sync.FormPrincipal.Activate();
         }
 
