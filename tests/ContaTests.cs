@@ -1,6 +1,4 @@
-using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using DalveDex;
 using DalveDex.APP;
@@ -153,8 +151,7 @@ namespace Tests
             Iniciar(Sync.FormPrincipal.Close);
             Assert.Equal("Interromper Atualização", Responder(DialogResult.Yes));
             Esperar(() => !Sync.FormPrincipal.Visible && FormPrincipal._iconeNotificacao.Visible);
-            Iniciar(() => typeof(NotifyIcon).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(FormPrincipal._iconeNotificacao, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0) }));
+            Disparar(FormPrincipal._iconeNotificacao, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
             Esperar(() => Sync.FormPrincipal.Visible && Sync.FormPrincipal.WindowState == FormWindowState.Normal);
         }
 
@@ -172,8 +169,7 @@ namespace Tests
             foreach (var (link, site) in new[] { ("linkSenha", APP._SiteSenha), ("linkSite", APP._Site) })
             {
                 var controle = Controle<LinkLabel>(Sync.FormEntrar, link);
-                Assert.Equal("xdg-open " + site, Aberto(() => Iniciar(() => typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(controle, new object[] { new LinkLabelLinkClickedEventArgs(controle.Links[0]) }))));
+                Assert.Equal("xdg-open " + site, Aberto(() => Disparar(controle, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(controle.Links[0]))));
             }
         }
     }

@@ -111,9 +111,12 @@ namespace Tests
 
         protected static T Controle<T>(Form form, string nome) where T : Control => (T)form.Controls.Find(nome, true).Single();
 
+        /// <summary>A user's action: calls the component's On… method that raises the event.</summary>
+        protected static void Disparar(object alvo, string metodo, EventArgs argumentos) =>
+            Iniciar(() => alvo.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { argumentos.GetType() }, null).Invoke(alvo, new object[] { argumentos }));
+
         /// <summary>A user's click: raises the control's Click event.</summary>
-        protected static void Clicar(Control controle) =>
-            Iniciar(() => controle.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(EventArgs) }, null).Invoke(controle, new object[] { EventArgs.Empty }));
+        protected static void Clicar(Control controle) => Disparar(controle, "OnClick", EventArgs.Empty);
 
         /// <summary>Waits for a message box, from any thread, answers it and returns its title.</summary>
         protected static string Responder(DialogResult resposta)
@@ -152,10 +155,13 @@ namespace Tests
         protected string Aberto(Action acao)
         {
             string bin = Path.Combine(pasta, "bin"), abertos = Path.Combine(pasta, "abertos"), path = Environment.GetEnvironmentVariable("PATH");
-            Directory.CreateDirectory(bin);
-            foreach (var nome in new[] { "explorer.exe", "xdg-open" })
-                File.WriteAllText(Path.Combine(bin, nome), "#!/bin/sh\necho \"" + nome + " $*\" >> '" + abertos + "'\n");
-            Process.Start("chmod", "+x '" + bin + "/explorer.exe' '" + bin + "/xdg-open'").WaitForExit();
+            if (!Directory.Exists(bin))
+            {
+                Directory.CreateDirectory(bin);
+                foreach (var nome in new[] { "explorer.exe", "xdg-open" })
+                    File.WriteAllText(Path.Combine(bin, nome), "#!/bin/sh\necho \"" + nome + " $*\" >> '" + abertos + "'\n");
+                Process.Start("chmod", "+x '" + bin + "/explorer.exe' '" + bin + "/xdg-open'").WaitForExit();
+            }
             int antes = File.Exists(abertos) ? File.ReadAllLines(abertos).Length : 0;
             Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
             try
