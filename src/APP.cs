@@ -211,8 +211,10 @@ namespace DalveDex.APP
                     if (nomeArquivoLocal != nome)
                     {
                         string novoCaminho = Path.GetDirectoryName(arquivoLocal) + "\\" + nome;
-                        // File.Move throws IOException when a file with the target name already
-                        // exists, and nothing in this method catches it.
+                        // A file already under the target name, such as one just downloaded for a
+                        // stale file earlier in the list, gives way to this verified one, as
+                        // File.Move does not overwrite.
+                        ExcluirArquivoLocal(novoCaminho);
                         File.Move(arquivoLocal, novoCaminho);
 
                         Data.AddRegistro("Arquivo renomeado de " + nomeArquivoLocal + " para " + nome);
@@ -243,7 +245,8 @@ namespace DalveDex.APP
             _tempoAgendamento = minutos;
             // The lambda is async, so this thread ends at the first await and the query runs on as
             // a task. Each finished query starts a new thread for the next wait, which forms a
-            // chain with one pending wait at a time.
+            // chain with one pending wait at a time. It is a background thread, so a pending wait
+            // does not keep the process alive once the program's windows are closed.
             _Thread = new Thread(async () =>
             {
                 // Aguardando os minutos recebidos como parâmetro:
@@ -252,6 +255,7 @@ namespace DalveDex.APP
 
                 await ExecutarConsultasLoop();
             });
+            _Thread.IsBackground = true;
 
             _Thread.Start();
         }

@@ -52,12 +52,13 @@ namespace DalveDex.APP
             classes.Visual.setProgressoLogin(75);
             try
             {
-                // If parsing fails, resposta keeps its value from the previous call, or null on
-                // the first one, and the status and alert checks below still run.
+                // If parsing fails, resposta is cleared, so the status and alert checks below find
+                // nothing from an earlier call.
                 resposta = JObject.Parse(result);
             }
             catch
             {
+                resposta = null;
                 plugins.Mensagem.NotificarWindows("O aplicativo não foi capaz de se conectar ao servidor.\nA aplicação será fechada e você pode abrir novamente em instantes, se o erro persistir entre em contato conosco.", "Oops, houve um erro", "warning");
             }
 

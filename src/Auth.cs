@@ -43,12 +43,13 @@ namespace DalveDex.APP
             classes.Visual.setProgressoLoader(85);
             try
             {
-                // Invalid JSON throws here. The user is notified, but the method still continues
-                // to the status check.
+                // Invalid JSON throws here. The user is notified, and the earlier reply is dropped,
+                // so the status check below denies access.
                 resposta = JObject.Parse(json);
             }
             catch (Exception)
             {
+                resposta = null;
                 plugins.Mensagem.NotificarWindows("O aplicativo não foi capaz de se conectar ao servidor.\nA aplicação será fechada e você pode abrir novamente em instantes, se o erro persistir entre em contato conosco.", "Oops, houve um erro", "warning");
             }
 
@@ -102,6 +103,9 @@ namespace DalveDex.APP
             {
                 classes.Visual.NotificarErroConexao();
                 System.Windows.Forms.MessageBox.Show("O aplicativo não foi capaz de se conectar ao servidor.\nTente novamente em instantes se o erro persistir entre em contato conosco.", "Oops Houve um erro!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                // Without a reply, the plan view and the alerts keep what they show.
+                classes.Visual.setProgressoConta(100);
+                return;
             }
             classes.Visual.setProgressoConta(100);
             // The alert is shown only when FixAlerta accepts the response.

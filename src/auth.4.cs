@@ -73,7 +73,9 @@ namespace DalveDex.APP
             }
             catch
             {
-                
+                if (verify) Mensagem.Alerta("error", "Falha ao verificar atualizações", "Não foi possível verificar se há uma nova versão do sincronizador.\nTente novamente em instantes.");
+
+                Visual.UpdateProgressStatus(100, "Falha ao verificar atualizações do sincronizador");
             }
         }
     }

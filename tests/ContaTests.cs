@@ -49,6 +49,25 @@ namespace Tests
             Assert.Equal(0, acesso.data);
             Assert.Equal(pasta, acesso.path);
             Assert.False(string.IsNullOrEmpty(acesso.sessao));
+
+            // After a plan refresh left a true status behind and Sair, a login whose reply is not
+            // JSON grants nothing.
+            Esperar(() => APP._tempoAgendamento > 0);
+            Aguardar(() => Auth.GetPlano());
+            Executar(() => Auth.Logout());
+            ComRespostaInvalida("_urlLoginCF", () =>
+            {
+                Executar(() =>
+                {
+                    Controle<TextBox>(Sync.FormEntrar, "viewUsuario").Text = usuario;
+                    Controle<TextBox>(Sync.FormEntrar, "viewSenha").Text = "segredo";
+                });
+                Clicar(Controle<Button>(Sync.FormEntrar, "btnEntrar"));
+                Esperar(() => FormEntrar.progresso.Value == 100);
+            });
+            Assert.True(Executar(() => Sync.FormEntrar.Visible && !Sync.FormPrincipal.Visible));
+            Assert.False(APP.StatusAcesso);
+            Assert.Equal(0, Data.getUsuario().status);
         }
 
         [Fact]
@@ -74,6 +93,8 @@ namespace Tests
             Assert.False(APP.StatusAcesso);
             Assert.Equal(0, Data.getUsuario().status);
             Assert.Equal(pasta, Data.getUltimoPath());
+            // The pending query's wait does not keep the program alive once the login window closes.
+            Assert.True(APP._Thread.IsBackground);
         }
 
         [Fact]
@@ -102,6 +123,12 @@ namespace Tests
             Esperar(() => APP._tempoAgendamento > 0);
             Assert.True(APP.StatusAcesso);
             Assert.True(Executar(() => Sync.FormPrincipal.Visible));
+
+            // After a plan refresh left a true status behind, a reply that is not JSON confirms nothing.
+            Aguardar(() => Auth.GetPlano());
+            ComRespostaInvalida("_urlAuthCF", () => Aguardar(() => Auth.CheckAuth()));
+            Assert.False(APP.StatusAcesso);
+            Assert.True(Executar(() => Sync.FormEntrar.Visible && !Sync.FormPrincipal.Visible));
 
             EntrarEmOutroLugar();
             Aguardar(() => Auth.CheckAuth());

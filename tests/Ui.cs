@@ -173,6 +173,19 @@ namespace Tests
             return File.ReadAllLines(abertos).Last();
         }
 
+        /// <summary>
+        /// Runs the action while one of the service's calls (an address field of Auth, such as
+        /// _urlAuthCF) answers with an error page that is not JSON.
+        /// </summary>
+        protected static void ComRespostaInvalida(string chamada, Action acao)
+        {
+            var campo = typeof(Auth).GetField(chamada, BindingFlags.Static | BindingFlags.NonPublic);
+            object endereco = campo.GetValue(null);
+            campo.SetValue(null, servidor.endereco + "api/inexistente");
+            try { acao(); }
+            finally { campo.SetValue(null, endereco); }
+        }
+
         /// <summary>Logs in and waits for the first query, which schedules the next one.</summary>
         protected void EntrarEConsultar()
         {

@@ -84,7 +84,7 @@ namespace DalveDex.APP.classes
 
         static void DownloadUpdateUpdate(object sender, System.Net.DownloadProgressChangedEventArgs e)
         {
-            Int64 iTotalBytes = Convert.ToInt32(e.BytesReceived.ToString());
+            Int64 iTotalBytes = Convert.ToInt64(e.BytesReceived.ToString());
             int _percent2 = (int)Math.Round((double)(100 * iTotalBytes) / (double)_sizeUpdate);
 
             if (_percent2 < 0)
@@ -101,7 +101,7 @@ namespace DalveDex.APP.classes
         public static async Task<bool> DownloadFileAsync(string urlAddress, string _pathSalvar, string sizeFile)
         {
             //Configurações
-            _sizeFile = Convert.ToInt32(sizeFile);
+            _sizeFile = Convert.ToInt64(sizeFile);
             Directory.CreateDirectory(Path.GetDirectoryName(_pathSalvar));
             if (File.Exists(_pathSalvar)) File.Delete(_pathSalvar);
 
@@ -134,7 +134,7 @@ namespace DalveDex.APP.classes
         {
             if (APP.StatusAcesso)
             {
-                Int64 iTotalBytes = Convert.ToInt32(e.BytesReceived.ToString());
+                Int64 iTotalBytes = Convert.ToInt64(e.BytesReceived.ToString());
                 int _percent2 = (int)Math.Round((double)(100 * iTotalBytes) / (double)_sizeFile);
 
                 if (_percent2 < 0)

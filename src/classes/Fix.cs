@@ -155,9 +155,9 @@ namespace DalveDex.APP.classes
         }
         public static string FixTimeFromMinutes(int _minutos)
         {
-            // Integer division drops the remainder, so 125 gives "02" and 59 gives "00".
+            // Hours, then the minutes left over: 125 gives "02:05".
             int valMinutos = _minutos / 60;
-            int valSegundos = 10;
+            int valSegundos = _minutos % 60;
             return String.Format("{0}:{1}", valMinutos.ToString("D2"), valSegundos.ToString("D2"));
         }
         internal static bool FixStatusPlano(dynamic resposta)

@@ -17,11 +17,11 @@ namespace DalveDex.APP.plugins
             titulo = _titulo;
             mensagem = _mensagem;
 
-            Thread TrabalhoExecutado = new Thread(AlertaThread);
+            Thread TrabalhoExecutado = new Thread(() => AlertaThread(_icone, _titulo, _mensagem));
             TrabalhoExecutado.Start();
         }
 
-        public static void AlertaThread()
+        public static void AlertaThread(string icone, string titulo, string mensagem)
         {
             if (icone == "Asterisk" || icone == "asterisk")
             {
