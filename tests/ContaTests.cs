@@ -57,12 +57,7 @@ namespace Tests
             Executar(() => Auth.Logout());
             ComRespostaInvalida("_urlLoginCF", () =>
             {
-                Executar(() =>
-                {
-                    Controle<TextBox>(Sync.FormEntrar, "viewUsuario").Text = usuario;
-                    Controle<TextBox>(Sync.FormEntrar, "viewSenha").Text = "segredo";
-                });
-                Clicar(Controle<Button>(Sync.FormEntrar, "btnEntrar"));
+                EnviarLogin("segredo");
                 Esperar(() => FormEntrar.progresso.Value == 100);
             });
             Assert.True(Executar(() => Sync.FormEntrar.Visible && !Sync.FormPrincipal.Visible));

@@ -140,6 +140,12 @@ namespace Tests
             Data.Logout();
             Executar(() => { Sync.FormLoader = new FormLoader(); Sync.FormLoader.Show(); });
             Esperar(() => !Sync.FormLoader.Visible && Sync.FormEntrar.Visible);
+            EnviarLogin(senha);
+        }
+
+        /// <summary>Types the test's user and the password into the login window and presses Entrar.</summary>
+        protected void EnviarLogin(string senha)
+        {
             Executar(() =>
             {
                 Controle<TextBox>(Sync.FormEntrar, "viewUsuario").Text = usuario;

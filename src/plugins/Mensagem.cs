@@ -7,16 +7,8 @@ namespace DalveDex.APP.plugins
 {
     class Mensagem
     {
-        static string icone;
-        static string titulo;
-        static string mensagem;
-
         public static void Alerta(string _icone, string _titulo, string _mensagem)
         {
-            icone = _icone;
-            titulo = _titulo;
-            mensagem = _mensagem;
-
             Thread TrabalhoExecutado = new Thread(() => AlertaThread(_icone, _titulo, _mensagem));
             TrabalhoExecutado.Start();
         }
